@@ -11,6 +11,7 @@ using System.Threading;
 using System.Security.Cryptography;
 using System.Xml;
 using System.ComponentModel;
+using System.Configuration;
 
 namespace wowLoader
 {
@@ -34,7 +35,7 @@ namespace wowLoader
         //需修改参数开始//
         private String version = "1.0.0.5";//登录器的版本号
         private String AutoUpdaterXML = "Update.xml";//升级XML文件
-        private String ServerURL = "http://203.0.113.10:8082/Launcher/";//服务器的地址
+        private String ServerURL = ConfigurationManager.AppSettings["ServerURL"];//服务器的地址
         //需修改参数截止//
 
         private String clientLaunchername = "brivenia.exe";//登录器的名称，升级的时候需要用到
