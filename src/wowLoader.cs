@@ -57,6 +57,7 @@ namespace wowLoader
         public wowLoader()
         {
             InitializeComponent();
+            MainSocket();
             Clean_XMLFile();
             URLcheckMessage();
             if (!(ignoreURLcheck))
@@ -859,8 +860,8 @@ namespace wowLoader
             {
                 _id = 1,
                 _ip_in = new IPEndPoint(IPAddress.Any, 3724),
-                _ip_out_host = "203.0.113.20",
-                _ip_out_port = 3724
+                _ip_out_host = ConfigurationManager.AppSettings["LoginServerHost"],
+                _ip_out_port = int.Parse(ConfigurationManager.AppSettings["LoginServerPort"])
             });
 
             foreach (work_item it in work_list)
