@@ -1,45 +1,56 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace wowLoader.Tests
 {
     /// <summary>
-    /// 一个测试进程只建一个登录器窗口：空的客户端目录，本机的升级服务器替身（HttpListener，发出 ServerRoot 下的文件）。
+    /// 一个测试进程只建一个登录器窗口，在空的客户端目录里；升级服务器是本机的替身（HttpListener，发出 stubs/server）。
     /// </summary>
     public class LoaderFixture : IDisposable
     {
-        public const string Version = "1.0.0.5";//登录器的版本号
-        public readonly string ServerRoot = NewFolder();
-        public readonly string ClientFolder = NewFolder();
+        public static readonly string ServerRoot = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server", "Launcher");
+        public readonly string ClientFolder;
         public readonly wowLoader Loader;
         private readonly HttpListener listener = new HttpListener();
+        private readonly List<string> folders = new List<string>();
 
         public LoaderFixture()
         {
-            listener.Prefixes.Add("http://127.0.0.1:18082/");
+            listener.Prefixes.Add("http://127.0.0.1:18082/Launcher/");
             listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
-            Directory.CreateDirectory(Path.Combine(ServerRoot, "Launcher"));
-            WriteUpdateXml(Version);
-            Environment.CurrentDirectory = ClientFolder;
+            ClientFolder = NewFolder();
             Loader = new wowLoader();
         }
 
-        public static string NewFolder()
+        /// <summary>
+        /// 新建一个空目录，并把它设为当前目录
+        /// </summary>
+        public string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
+            folders.Add(folder);
+            Environment.CurrentDirectory = folder;
             return folder;
         }
 
-        public void WriteUpdateXml(string ver, string md5Entries = "")
+        /// <summary>
+        /// 像用户那样摆好的客户端目录：Wow.exe 替身、Data\ 目录和 Data\zhCN\locale-zhCN.MPQ
+        /// </summary>
+        public string NewClientFolder()
         {
-            File.WriteAllText(Path.Combine(ServerRoot, "Launcher", "Update.xml"),
-                "<AutoUpdater><Files Ver=\"" + ver + "\" />" + md5Entries + "</AutoUpdater>");
+            string folder = NewFolder();
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Wow.exe"), "Wow.exe");
+            Directory.CreateDirectory("Data\\");
+            File.WriteAllText("Data\\zhCN\\locale-zhCN.MPQ", "");
+            return folder;
         }
 
         public T Get<T>(string field)
@@ -47,12 +58,27 @@ namespace wowLoader.Tests
             return (T)typeof(wowLoader).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Loader);
         }
 
+        /// <summary>
+        /// 点击窗口上的控件，跑它登记的处理方法
+        /// </summary>
+        public void Click(string control)
+        {
+            try
+            {
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<Control>(control), new object[] { EventArgs.Empty });
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
         private void Serve()
         {
-            while (listener.IsListening)
+            while (true)
             {
                 HttpListenerContext context = listener.GetContext();
-                string file = Path.Combine(ServerRoot, context.Request.Url.AbsolutePath.TrimStart('/'));
+                string file = Path.Combine(ServerRoot, Path.GetFileName(context.Request.Url.AbsolutePath));
                 if (File.Exists(file))
                 {
                     byte[] body = File.ReadAllBytes(file);
@@ -69,10 +95,11 @@ namespace wowLoader.Tests
 
         public void Dispose()
         {
-            listener.Close();
             Environment.CurrentDirectory = Path.GetTempPath();
-            Directory.Delete(ServerRoot, true);
-            Directory.Delete(ClientFolder, true);
+            foreach (string folder in folders)
+            {
+                Directory.Delete(folder, true);
+            }
         }
     }
 

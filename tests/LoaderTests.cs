@@ -1,11 +1,12 @@
 using System.Collections;
+using System.ComponentModel;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
+using System.Windows.Forms;
 using Xunit;
 
 namespace wowLoader.Tests
@@ -23,8 +24,57 @@ namespace wowLoader.Tests
         [Fact]
         public void Start_DownloadsUpdateXmlIntoClientFolder()
         {
-            Assert.Equal(File.ReadAllText(Path.Combine(fixture.ServerRoot, "Launcher", "Update.xml")),
-                File.ReadAllText(Path.Combine(fixture.ClientFolder, "Update.xml")));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(LoaderFixture.ServerRoot, "Update.xml")),
+                File.ReadAllBytes(Path.Combine(fixture.ClientFolder, "Update.xml")));
+        }
+
+        [Fact]
+        public void StartGame_WritesRealmlistBatAndRunsIt()
+        {
+            fixture.NewClientFolder();
+            File.Copy(Path.Combine(LoaderFixture.ServerRoot, "patch-zhCN-Z.MPQ"), "Data\\zhCN\\patch-zhCN-Z.MPQ");
+            Assert.Throws<Win32Exception>(() => fixture.Click("runGame"));//Mono 下没有 Windows 外壳，运行 .bat 时抛出
+            string[] bat = File.ReadAllLines("brivenia.bat");
+            Assert.Contains("del Data\\zhCN\\realmlist.wtf /s", bat);
+            Assert.Contains("echo SET realmlist \"203.0.113.10:3724\" >> Data\\zhCN\\realmlist.wtf", bat);
+            Assert.Equal("start Wow.exe", bat[bat.Length - 2]);
+        }
+
+        [Fact]
+        public void NeededUpdateMPQ_ComparesLocalPatchWithUpdateXml()
+        {
+            fixture.NewFolder();
+            File.Copy(Path.Combine(LoaderFixture.ServerRoot, "Update.xml"), "Update.xml");
+            File.Copy(Path.Combine(LoaderFixture.ServerRoot, "patch-zhCN-Z.MPQ"), "same.MPQ");
+            File.WriteAllText("other.MPQ", "other");
+            Assert.True(fixture.Loader.NeededUpdateMPQ("missing.MPQ", "patch-zhCN-Z.MPQ"));
+            Assert.True(fixture.Loader.NeededUpdateMPQ("other.MPQ", "patch-zhCN-Z.MPQ"));
+            Assert.False(fixture.Loader.NeededUpdateMPQ("same.MPQ", "patch-zhCN-Z.MPQ"));
+            Assert.False(fixture.Loader.NeededUpdateMPQ("missing.MPQ", "patch-zhTW-Z.MPQ"));//没有列出的补丁
+            File.WriteAllText("Update.xml", "<AutoUpdater><MD5 WowVer=\"patch-zhCN-Z.MPQ\" MD5=\"\" /></AutoUpdater>");
+            Assert.False(fixture.Loader.NeededUpdateMPQ("missing.MPQ", "patch-zhCN-Z.MPQ"));//MD5 为空的不升级
+        }
+
+        [Fact]
+        public void DownFiles_WritesServedPatchAndResetsProgressBar()
+        {
+            fixture.NewFolder();
+            ProgressBar bar = fixture.Get<ProgressBar>("TotalBar");
+            fixture.Loader.DownFiles(fixture.Get<string>("ServerURL") + "patch-zhCN-Z.MPQ", "patch.MPQ", bar);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(LoaderFixture.ServerRoot, "patch-zhCN-Z.MPQ")), File.ReadAllBytes("patch.MPQ"));
+            Assert.Equal(0, bar.Value);
+            Assert.False(fixture.Loader.IsUpdating());
+        }
+
+        [Fact]
+        public void NeededUpdateLoader_ComparesVerWithLauncherVersion()
+        {
+            fixture.NewFolder();
+            Assert.False(fixture.Loader.NeededUpdateLoader());//没有 Update.xml
+            File.Copy(Path.Combine(LoaderFixture.ServerRoot, "Update.xml"), "Update.xml");
+            Assert.False(fixture.Loader.NeededUpdateLoader());
+            File.WriteAllText("Update.xml", "<AutoUpdater><Files Ver=\"1.0.0.6\" /></AutoUpdater>");
+            Assert.True(fixture.Loader.NeededUpdateLoader());
         }
 
         [Fact]
@@ -32,7 +82,7 @@ namespace wowLoader.Tests
         {
             TcpListener loginServer = new TcpListener(IPAddress.Loopback, 13724);//登陆服替身，回答收到的每条消息
             loginServer.Start();
-            Task answer = Task.Run(() =>
+            Thread answer = new Thread(() =>
             {
                 using (TcpClient peer = loginServer.AcceptTcpClient())
                 {
@@ -41,6 +91,7 @@ namespace wowLoader.Tests
                     peer.GetStream().Write(buf, 0, n);
                 }
             });
+            answer.Start();
             byte[] message = Encoding.ASCII.GetBytes("AUTH_LOGON");
             byte[] back = new byte[message.Length];
             using (TcpClient client = new TcpClient("127.0.0.1", 3724))
@@ -48,7 +99,7 @@ namespace wowLoader.Tests
                 client.GetStream().Write(message, 0, message.Length);
                 Assert.Equal(message.Length, client.GetStream().Read(back, 0, back.Length));
             }
-            answer.Wait();
+            answer.Join();
             loginServer.Stop();
             Assert.Equal(message, back);
             state counts = (state)((IDictionary)typeof(wowLoader).GetField("_state_dic", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[1];
