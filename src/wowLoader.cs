@@ -42,6 +42,9 @@ namespace wowLoader
         private Boolean ignoreURLcheck = true;
         private Label label1;
         private Label label2;
+        private Label MPQupdate;
+        private Label WOWExeUpdate;
+        private Label BackToDef;
         private WebBrowser Index;
         private WebBrowser PageLogShow;
         private WebBrowser PageCommandShow;
@@ -641,6 +644,10 @@ namespace wowLoader
 
         public void CloseLoaderKillWow()
         {
+            foreach (Process wow in Process.GetProcessesByName("Wow"))
+            {
+                wow.Kill();
+            }
         }
 
         private void CloseLoader_Click(object sender, EventArgs e)
@@ -1018,6 +1025,9 @@ namespace wowLoader
             this.LeftClose = new System.Windows.Forms.PictureBox();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
+            this.MPQupdate = new System.Windows.Forms.Label();
+            this.WOWExeUpdate = new System.Windows.Forms.Label();
+            this.BackToDef = new System.Windows.Forms.Label();
             this.Index = new System.Windows.Forms.WebBrowser();
             this.PageLogShow = new System.Windows.Forms.WebBrowser();
             this.PageCommandShow = new System.Windows.Forms.WebBrowser();
@@ -1151,6 +1161,42 @@ namespace wowLoader
             this.label2.Size = new System.Drawing.Size(179, 12);
             this.label2.TabIndex = 21;
             this.label2.Text = "World of Warcraft.3.3.5.12340";
+            // 
+            // MPQupdate
+            // 
+            this.MPQupdate.AutoSize = true;
+            this.MPQupdate.BackColor = System.Drawing.Color.Black;
+            this.MPQupdate.ForeColor = System.Drawing.Color.White;
+            this.MPQupdate.Location = new System.Drawing.Point(12, 150);
+            this.MPQupdate.Name = "MPQupdate";
+            this.MPQupdate.Size = new System.Drawing.Size(53, 12);
+            this.MPQupdate.TabIndex = 27;
+            this.MPQupdate.Text = "补丁更新";
+            this.MPQupdate.Click += new System.EventHandler(this.MPQupdate_Click);
+            // 
+            // WOWExeUpdate
+            // 
+            this.WOWExeUpdate.AutoSize = true;
+            this.WOWExeUpdate.BackColor = System.Drawing.Color.Black;
+            this.WOWExeUpdate.ForeColor = System.Drawing.Color.White;
+            this.WOWExeUpdate.Location = new System.Drawing.Point(12, 175);
+            this.WOWExeUpdate.Name = "WOWExeUpdate";
+            this.WOWExeUpdate.Size = new System.Drawing.Size(71, 12);
+            this.WOWExeUpdate.TabIndex = 28;
+            this.WOWExeUpdate.Text = "Wow.exe更新";
+            this.WOWExeUpdate.Click += new System.EventHandler(this.WOWExeUpdate_Click);
+            // 
+            // BackToDef
+            // 
+            this.BackToDef.AutoSize = true;
+            this.BackToDef.BackColor = System.Drawing.Color.Black;
+            this.BackToDef.ForeColor = System.Drawing.Color.White;
+            this.BackToDef.Location = new System.Drawing.Point(12, 200);
+            this.BackToDef.Name = "BackToDef";
+            this.BackToDef.Size = new System.Drawing.Size(77, 12);
+            this.BackToDef.TabIndex = 29;
+            this.BackToDef.Text = "还原官方设置";
+            this.BackToDef.Click += new System.EventHandler(this.BackToDef_Click);
             // 
             // Index
             // 
@@ -1290,6 +1336,9 @@ namespace wowLoader
             this.BackgroundImage = global::wowLoader.Properties.Resources.背景图片1;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.ClientSize = new System.Drawing.Size(900, 600);
+            this.Controls.Add(this.BackToDef);
+            this.Controls.Add(this.WOWExeUpdate);
+            this.Controls.Add(this.MPQupdate);
             this.Controls.Add(this.RegAccount);
             this.Controls.Add(this.GameDiscription);
             this.Controls.Add(this.TalentShow);

@@ -59,18 +59,24 @@ namespace wowLoader.Tests
         }
 
         /// <summary>
-        /// 点击窗口上的控件，跑它登记的处理方法
+        /// 让窗口上的部件发出事件（如 OnClick），跑它登记的处理方法
         /// </summary>
-        public void Click(string control)
+        public void Raise(string member, string onEvent, EventArgs e)
         {
+            object target = Get<object>(member);
             try
             {
-                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<Control>(control), new object[] { EventArgs.Empty });
+                target.GetType().GetMethod(onEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { e });
             }
-            catch (TargetInvocationException e)
+            catch (TargetInvocationException ex)
             {
-                throw e.InnerException;
+                throw ex.InnerException;
             }
+        }
+
+        public void Click(string control)
+        {
+            Raise(control, "OnClick", EventArgs.Empty);
         }
 
         private void Serve()

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Diagnostics;
 using System.ComponentModel;
 using System.IO;
 using System.Net;
@@ -104,6 +105,60 @@ namespace wowLoader.Tests
             Assert.Equal(message, back);
             state counts = (state)((IDictionary)typeof(wowLoader).GetField("_state_dic", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[1];
             Assert.True(SpinWait.SpinUntil(() => counts._bytes_send >= message.Length && counts._bytes_recv >= message.Length, 5000));
+        }
+
+        [Fact]
+        public void SideTabs_EachShowsOnlyItsOwnPage()
+        {
+            string[] pages = { "Index", "PageLogShow", "PageCommandShow", "PageTalentShow", "PageRegAccount", "PageGameDiscription" };
+            foreach (string tab in new string[] { "LogShow", "CommandShow", "TalentShow", "RegAccount", "GameDiscription" })
+            {
+                foreach (string page in pages)
+                {
+                    fixture.Loader.Controls.Add(fixture.Get<Control>(page));//所有页面都在时点击
+                }
+                fixture.Click(tab);
+                foreach (string page in pages)
+                {
+                    Assert.Equal(page == "Page" + tab, fixture.Loader.Controls.Contains(fixture.Get<Control>(page)));
+                }
+            }
+        }
+
+        [Fact]
+        public void MiniThis_HidesToTrayAndTheIconBringsItBack()
+        {
+            NotifyIcon icon = fixture.Get<NotifyIcon>("notifyIcon1");
+            fixture.Loader.Show();
+            fixture.Click("MiniThis");
+            Assert.False(fixture.Loader.Visible);
+            Assert.True(icon.Visible);
+            fixture.Raise("notifyIcon1", "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Assert.True(fixture.Loader.Visible);
+            Assert.Equal(FormWindowState.Normal, fixture.Loader.WindowState);
+            Assert.False(icon.Visible);
+            fixture.Loader.Hide();
+        }
+
+        [Fact]
+        public void CloseLoaderKillWow_EndsTheRunningClient()
+        {
+            string folder = fixture.NewFolder();
+            File.Copy("/bin/sleep", "Wow");//游戏客户端的替身：改名为 Wow 的 sleep
+            Process wow = Process.Start(new ProcessStartInfo(Path.Combine(folder, "Wow"), "60") { UseShellExecute = false });
+            fixture.Loader.CloseLoaderKillWow();
+            Assert.True(wow.WaitForExit(5000));
+        }
+
+        [Fact]
+        public void BackToDef_WritesBatThatRemovesRealmlistPatchAndCache()
+        {
+            fixture.NewFolder();
+            Assert.Throws<Win32Exception>(() => fixture.Click("BackToDef"));//Mono 下没有 Windows 外壳，运行 .bat 时抛出
+            string[] bat = File.ReadAllLines("BackToDef.bat");
+            Assert.Contains("del realmlist.wtf /s", bat);
+            Assert.Contains("del Data\\zhCN\\patch-zhCN-Z.MPQ /s", bat);
+            Assert.Contains("echo y | rd /s \"Cache\"", bat);
         }
     }
 }
