@@ -4,7 +4,6 @@ using System.IO;
 using System.Net;
 using System.Reflection;
 using System.Threading;
-using System.Windows.Forms;
 using Xunit;
 
 namespace wowLoader.Tests
