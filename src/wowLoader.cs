@@ -162,10 +162,13 @@ namespace wowLoader
         {
             try
             {
-                FileStream file = new FileStream(fileName, FileMode.Open);
-                System.Security.Cryptography.MD5 md5 = new MD5CryptoServiceProvider();
-                byte[] retVal = md5.ComputeHash(file);
-                file.Close();
+                byte[] retVal;
+                using (FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+                {
+                    System.Security.Cryptography.MD5 md5 = new MD5CryptoServiceProvider();
+                    retVal = md5.ComputeHash(file);
+                    file.Close();
+                }
 
                 StringBuilder sb = new StringBuilder();
                 for (int i = 0; i < retVal.Length; i++)
@@ -416,6 +419,19 @@ namespace wowLoader
                 MessageBox.Show("你没有成功更新最新的登陆器文件，请重新更新", "登录器升级");
                 return;
             }
+            String loaderMD5 = ""; //Update.xml里登陆器文件的MD5，下载的文件必须和它一致
+            XmlNodeList md5Nodes = new XmlFiles(AutoUpdaterXML).GetNodeList("AutoUpdater/MD5");
+            for (int i = 0; i < md5Nodes.Count; ++i)
+            {
+                if (md5Nodes.Item(i).Attributes["WowVer"].Value.Trim().CompareTo(this.clientLaunchername) == 0)
+                    loaderMD5 = md5Nodes.Item(i).Attributes["MD5"].Value.Trim();
+            }
+            if (loaderMD5.CompareTo("") == 0 || loaderMD5.CompareTo(GetMD5HashFromFile(TempFileName)) != 0)
+            {
+                File.Delete(TempFileName);
+                MessageBox.Show("下载的登陆器文件和Update.xml里的MD5不一致，没有更新，请重新更新", "登录器升级");
+                return;
+            }
 
             StreamWriter fs = new StreamWriter("XCopy.bat", false, Encoding.GetEncoding("GB2312"));
             fs.WriteLine("@echo off");
@@ -464,6 +480,7 @@ namespace wowLoader
             try
             {
                 WebResponse response = request.GetResponse();
+                response.Close();
             }
             catch
             {
@@ -491,30 +508,39 @@ namespace wowLoader
             long totalDownloadedByte = webr.ContentLength;
             if (totalDownloadedByte < 0)
             {
+                webr.Close();
+                TotalBar.Visible = false;
                 return;
             }
             updateBar.Maximum = (int)totalDownloadedByte;
             updateBar.BringToFront();
             Stream st = webr.GetResponseStream();
-            Stream so = new FileStream(FileName, FileMode.Create);
-            Int64 totalBytes = 0;
-            int by = 1024;
-            byte[] buffer = new byte[by];//每次下载的大小
-            int osize = st.Read(buffer, 0, (int)by);
-
-            while (osize > 0)
+            Stream so = null;
+            try
             {
-                totalBytes = (Int64)osize + totalBytes;
-                Application.DoEvents();
-                so.Write(buffer, 0, osize);
-                TotalBar.Value = (int)totalBytes;
-                osize = st.Read(buffer, 0, (int)by);
+                so = new FileStream(FileName, FileMode.Create);
+                Int64 totalBytes = 0;
+                int by = 1024;
+                byte[] buffer = new byte[by];//每次下载的大小
+                int osize = st.Read(buffer, 0, (int)by);
+
+                while (osize > 0)
+                {
+                    totalBytes = (Int64)osize + totalBytes;
+                    Application.DoEvents();
+                    so.Write(buffer, 0, osize);
+                    TotalBar.Value = (int)totalBytes;
+                    osize = st.Read(buffer, 0, (int)by);
+                }
             }
-            so.Close();
-            st.Close();
-            updateBar.Value = 0;
-            updateBar.SendToBack();
-            TotalBar.Visible = false;
+            finally //读写出错时也关闭文件和下载流，进度条归零
+            {
+                if (so != null) so.Close();
+                st.Close();
+                updateBar.Value = 0;
+                updateBar.SendToBack();
+                TotalBar.Visible = false;
+            }
 
         }
         /// <summary>
@@ -568,7 +594,7 @@ namespace wowLoader
             sw.WriteLine("echo y | rd /s \"Cache\"");
             sw.WriteLine("del CleanXML.bat /s");
             sw.Close();
-            System.Diagnostics.Process.Start("CleanXML.bat");
+            System.Diagnostics.Process.Start("CleanXML.bat").WaitForExit();
         }
 
         /// <summary>

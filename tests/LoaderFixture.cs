@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace wowLoader.Tests
@@ -76,6 +77,34 @@ namespace wowLoader.Tests
         public void Click(string control)
         {
             Raise(control, "OnClick", EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// 跑一个会弹出对话框的方法，每个对话框都按“是”或“确定”回答
+        /// </summary>
+        public void AnswerYes(string method)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form != Loader) { form.AcceptButton.PerformClick(); break; }
+                }
+            };
+            timer.Start();
+            try
+            {
+                typeof(wowLoader).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Loader, null);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+            finally
+            {
+                timer.Stop();
+            }
         }
 
         private void Serve()

@@ -76,6 +76,12 @@ namespace wowLoader.Tests
             Assert.False(fixture.Loader.NeededUpdateLoader());
             File.WriteAllText("Update.xml", "<AutoUpdater><Files Ver=\"1.0.0.6\" /></AutoUpdater>");
             Assert.True(fixture.Loader.NeededUpdateLoader());
+            File.WriteAllText(Path.Combine(LoaderFixture.ServerRoot, "brivenia.exe"), "changed on the way");
+            File.WriteAllText("Update.xml", "<AutoUpdater><Files Ver=\"1.0.0.6\" /><MD5 WowVer=\"brivenia.exe\" MD5=\"3629ff950616481510d205ff6f179180\" /></AutoUpdater>");
+            fixture.AnswerYes("UpdateWowLoader");//MD5 不一致的登录器不能换上
+            File.Delete(Path.Combine(LoaderFixture.ServerRoot, "brivenia.exe"));
+            Assert.False(File.Exists("XCopy.bat"));
+            Assert.False(File.Exists("temp." + System.AppDomain.CurrentDomain.FriendlyName));
         }
 
         [Fact]
