@@ -103,9 +103,8 @@ namespace wowLoader
         /// <returns></returns>
         public String GetVersion(string path)
         {
-            string result = string.Empty;
             FileVersionInfo version = FileVersionInfo.GetVersionInfo(path);
-            return (string)version.FileVersion;
+            return version.FileVersion;
         }
 
         /// <summary>
@@ -208,7 +207,6 @@ namespace wowLoader
 
         private static string ByteArrayToHexString(byte[] bytes)
         {
-            int num = bytes.Length;
             StringBuilder s = new StringBuilder();
             foreach (byte b in bytes)
             {
@@ -223,19 +221,17 @@ namespace wowLoader
         /// <returns></returns>
         public Boolean NeededUpdateLoader()
         {
-            String localWolLoaderVer = version;
             if (!File.Exists(AutoUpdaterXML))
             {
-                String stop = "NeededUpdateLoader: Update.xml not found, Error...";
-                WriteLine(stop);
+                WriteLine("NeededUpdateLoader: Update.xml not found, Error...");
                 return false;
             }
             XmlFiles xmlFiles = new XmlFiles(AutoUpdaterXML);
             XmlNodeList updateNodes = xmlFiles.GetNodeList("AutoUpdater/Files");
             for (int i = 0; i < updateNodes.Count; ++i)
             {
-                String Version = updateNodes.Item(i).Attributes["Ver"].Value.Trim();
-                if (localWolLoaderVer.CompareTo(Version) != 0)
+                String xmlVersion = updateNodes.Item(i).Attributes["Ver"].Value.Trim();
+                if (version.CompareTo(xmlVersion) != 0)
                 {
                     return true;
                 }
@@ -285,8 +281,7 @@ namespace wowLoader
             }
             if (!File.Exists(AutoUpdaterXML))
             {
-                String stop = "NeededUpdateMPQ: Update.xml not found, Error...";
-                WriteLine(stop);
+                WriteLine("NeededUpdateMPQ: Update.xml not found, Error...");
                 return false;
             }
             XmlFiles xmlFiles = new XmlFiles(AutoUpdaterXML);
@@ -522,15 +517,15 @@ namespace wowLoader
                 Int64 totalBytes = 0;
                 int by = 1024;
                 byte[] buffer = new byte[by];//每次下载的大小
-                int osize = st.Read(buffer, 0, (int)by);
+                int osize = st.Read(buffer, 0, by);
 
                 while (osize > 0)
                 {
-                    totalBytes = (Int64)osize + totalBytes;
+                    totalBytes = osize + totalBytes;
                     Application.DoEvents();
                     so.Write(buffer, 0, osize);
                     TotalBar.Value = (int)totalBytes;
-                    osize = st.Read(buffer, 0, (int)by);
+                    osize = st.Read(buffer, 0, by);
                 }
             }
             finally //读写出错时也关闭文件和下载流，进度条归零
