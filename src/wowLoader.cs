@@ -112,7 +112,7 @@ namespace wowLoader
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button1_Click(object sender, EventArgs e)
+        private void runGame_Click(object sender, EventArgs e)
         {
             if (IsUpdating()) return;
             URLcheckMessage();
@@ -285,11 +285,11 @@ namespace wowLoader
                 return false;
             }
             XmlFiles xmlFiles = new XmlFiles(AutoUpdaterXML);
-            XmlNodeList updateNodes2 = xmlFiles.GetNodeList("AutoUpdater/MD5");
-            for (int i = 0; i < updateNodes2.Count; ++i)
+            XmlNodeList md5Nodes = xmlFiles.GetNodeList("AutoUpdater/MD5");
+            for (int i = 0; i < md5Nodes.Count; ++i)
             {
-                string md5 = updateNodes2.Item(i).Attributes["MD5"].Value.Trim();
-                string WOW_VER = updateNodes2.Item(i).Attributes["WowVer"].Value.Trim();
+                string md5 = md5Nodes.Item(i).Attributes["MD5"].Value.Trim();
+                string WOW_VER = md5Nodes.Item(i).Attributes["WowVer"].Value.Trim();
                 if (xmlWowEXE_OR_MPQ.CompareTo(WOW_VER ) == 0)
                 {
                     if (md5.CompareTo("") == 0) //相同的文件名，MD5填写空，说明是编译的补丁补充文件，不需要升级
@@ -500,32 +500,32 @@ namespace wowLoader
                 return;
             }
             HttpWebResponse webr = (HttpWebResponse)HttpWebRequest.Create(URL).GetResponse();
-            long totalDownloadedByte = webr.ContentLength;
-            if (totalDownloadedByte < 0)
+            long totalBytes = webr.ContentLength;
+            if (totalBytes < 0)
             {
                 webr.Close();
                 TotalBar.Visible = false;
                 return;
             }
-            updateBar.Maximum = (int)totalDownloadedByte;
+            updateBar.Maximum = (int)totalBytes;
             updateBar.BringToFront();
             Stream st = webr.GetResponseStream();
             Stream so = null;
             try
             {
                 so = new FileStream(FileName, FileMode.Create);
-                Int64 totalBytes = 0;
-                int by = 1024;
-                byte[] buffer = new byte[by];//每次下载的大小
-                int osize = st.Read(buffer, 0, by);
+                Int64 downloadedBytes = 0;
+                int bufferSize = 1024;
+                byte[] buffer = new byte[bufferSize];//每次下载的大小
+                int osize = st.Read(buffer, 0, bufferSize);
 
                 while (osize > 0)
                 {
-                    totalBytes = osize + totalBytes;
+                    downloadedBytes = osize + downloadedBytes;
                     Application.DoEvents();
                     so.Write(buffer, 0, osize);
-                    TotalBar.Value = (int)totalBytes;
-                    osize = st.Read(buffer, 0, by);
+                    TotalBar.Value = (int)downloadedBytes;
+                    osize = st.Read(buffer, 0, bufferSize);
                 }
             }
             finally //读写出错时也关闭文件和下载流，进度条归零
@@ -1083,7 +1083,7 @@ namespace wowLoader
             this.runGame.Size = new System.Drawing.Size(250, 70);
             this.runGame.TabIndex = 0;
             this.runGame.TabStop = false;
-            this.runGame.Click += new System.EventHandler(this.button1_Click);
+            this.runGame.Click += new System.EventHandler(this.runGame_Click);
             this.runGame.MouseDown += new System.Windows.Forms.MouseEventHandler(this.runGame_MouseDown);
             this.runGame.MouseEnter += new System.EventHandler(this.runGame_MouseEnter);
             this.runGame.MouseLeave += new System.EventHandler(this.runGame_MouseLeave);
